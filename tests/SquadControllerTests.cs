@@ -30,6 +30,16 @@ namespace SquadEditor.Tests {
         }
 
         [Fact]
+        public void OpenReadsAStandardSquadXml() {
+            string xml = NewSquad().ToXml();
+            File.WriteAllText(path, xml.Replace("<?DOCTYPE squad SYSTEM \"squad.dtd\"?>", "<!DOCTYPE squad SYSTEM \"squad.dtd\">"));
+            controller.New();
+            Assert.True(controller.Open(path));
+            Assert.Equal(xml, controller.CurrentSquad.ToXml());
+            File.Delete(path);
+        }
+
+        [Fact]
         public void SaveNeedsAPathAndWritesToIt() {
             controller.New();
             Assert.False(controller.Save());

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
 
@@ -79,7 +80,7 @@ namespace SquadEditor {
 
             try {
                 using (FileStream fs = new FileStream(path, FileMode.OpenOrCreate)) {
-                    currentSquad = (Squad) serializer.Deserialize(fs);
+                    currentSquad = (Squad) serializer.Deserialize(XmlReader.Create(fs, new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore }));
                 }
                 ret = true;
                 currentPath = path;
