@@ -16,15 +16,18 @@ namespace SquadEditor.Tests {
 
         [Fact]
         public void SaveAsThenOpenGivesBackTheSquad() {
-            string xml = NewSquad().ToXml();
+            NewSquad().Name = "Smith & Sons <TF>";
+            controller.CurrentSquad.Members[1].Nick = "Bravo \"B\"";
+            string xml = controller.CurrentSquad.ToXml();
             Assert.True(controller.SaveAs(path));
             Assert.Equal(path, controller.CurrentPath);
             Assert.Equal(xml, File.ReadAllText(path));
-            Assert.Contains("\r\n <member id=\"222\" nick=\"Bravo\">\r\n  <name>Bo</name>\r\n  <email>bo@example.com</email>\r\n  <icq>2</icq>\r\n  <remark>medic</remark>\r\n </member>\r\n</squad>", xml);
+            Assert.Contains("\r\n <member id=\"222\" nick=\"Bravo &quot;B&quot;\">\r\n  <name>Bo</name>\r\n  <email>bo@example.com</email>\r\n  <icq>2</icq>\r\n  <remark>medic</remark>\r\n </member>\r\n</squad>", xml);
 
             controller.New();
             Assert.True(controller.Open(path));
             Assert.Equal(2, controller.CurrentSquad.Members.Count);
+            Assert.Equal("Smith & Sons <TF>", controller.CurrentSquad.Name);
             Assert.Equal(xml, controller.CurrentSquad.ToXml());
             File.Delete(path);
         }

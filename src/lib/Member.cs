@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Xml.Serialization;
 
 namespace SquadEditor {
@@ -86,11 +87,11 @@ namespace SquadEditor {
         /// </summary>
         /// <return>String with member xml content</return>
         public string ToXml() {
-            return " <member id=\"" + id + "\" nick=\"" + nick + "\">\r\n  " +
-            "<name>" + name + "</name>\r\n  " +
-            "<email>" + email + "</email>\r\n  " +
-            "<icq>" + icq + "</icq>\r\n  " +
-            "<remark>" + remark + "</remark>\r\n " +
+            return " <member id=\"" + SecurityElement.Escape(id) + "\" nick=\"" + SecurityElement.Escape(nick) + "\">\r\n  " +
+            "<name>" + SecurityElement.Escape(name) + "</name>\r\n  " +
+            "<email>" + SecurityElement.Escape(email) + "</email>\r\n  " +
+            "<icq>" + SecurityElement.Escape(icq) + "</icq>\r\n  " +
+            "<remark>" + SecurityElement.Escape(remark) + "</remark>\r\n " +
             "</member>";
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Xml.Serialization;
 using System.ComponentModel;
 
@@ -99,12 +100,12 @@ namespace SquadEditor {
         /// <return>String with squad xml content</return>
         public string ToXml() {
             string ret = "<?xml version=\"1.0\"?>\r\n<?DOCTYPE squad SYSTEM \"squad.dtd\"?>\r\n<?xml-stylesheet href=\"squad.xsl?\" type=\"text/xsl\"?>\r\n\r\n" +
-            "<squad nick=\"" + nick + "\">\r\n " +
-            "<name>" + name + "</name>\r\n " +
-            "<email>" + email + "</email>\r\n " +
-            "<web>" + web + "</web>\r\n " +
-            "<picture>" + picture + "</picture>\r\n " +
-            "<title>" + title + "</title>\r\n";
+            "<squad nick=\"" + SecurityElement.Escape(nick) + "\">\r\n " +
+            "<name>" + SecurityElement.Escape(name) + "</name>\r\n " +
+            "<email>" + SecurityElement.Escape(email) + "</email>\r\n " +
+            "<web>" + SecurityElement.Escape(web) + "</web>\r\n " +
+            "<picture>" + SecurityElement.Escape(picture) + "</picture>\r\n " +
+            "<title>" + SecurityElement.Escape(title) + "</title>\r\n";
 
             foreach (Member m in members) {
                 ret += "\r\n" + m.ToXml();
